@@ -1,0 +1,9 @@
+/// <summary>
+/// Button sizes 0 to 3. The numbers, not the order, define each value.
+/// </summary>
+public enum AN_PlusBtnSize {
+	SIZE_SMALL    = 0,
+	SIZE_MEDIUM   = 1,
+	SIZE_TALL     = 2,
+	SIZE_STANDARD = 3
+}

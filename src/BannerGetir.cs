@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class BannerGetir : MonoBehaviour {
+
+
+    private void Start()
+    {
+        Admob.Instance.BannerGoster();
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class BannerGizleScript : MonoBehaviour {
+
+    private void Start()
+    {
+        Admob.Instance.BannerGizle();
+    }
+
+}
