@@ -158,7 +158,7 @@ public class SahneYonetimi : MonoBehaviour
         // hak indexes kalpGrafikler directly, so the array needs a sprite for every lives value
         // from 0 up.
         hakGosterge.GetComponent<Image>().sprite = kalpGrafikler[oyuncu.GetComponent<OyuncuKontrol>().hak];
-        if (kalanGuc <= 0)
+        if (kalanGuc <= 0 && !oyunBittiPanel.activeSelf)
         {
             OyunBitti();
         }

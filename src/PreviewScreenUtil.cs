@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public static class PreviewScreenUtil {
+
+	/// <summary>
+	/// The screen pixels that the object's renderer covers, as the main camera sees it.
+	/// </summary>
+	public static Rect getObjectBounds(GameObject go) {
+		Bounds bounds = go.GetComponent<Renderer>().bounds;
+		Vector3 min = Camera.main.WorldToScreenPoint(bounds.min);
+		Vector3 max = Camera.main.WorldToScreenPoint(bounds.max);
+		return new Rect(min.x, min.y, max.x - min.x, max.y - min.y);
+	}
+}
