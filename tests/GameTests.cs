@@ -24,6 +24,11 @@ public class GameTests
         Assert.True(sahne.seviyeAtlandiPanel.activeSelf);
         Assert.Equal("Level 2", sahne.mesajGosterge.text);
         Assert.Equal(1.1f, KameraKaydirma.Ornek.Hiz, 3);
+        Program.Press("SahneYonetimi", "TamamDugmesineBasildi");
+        Engine.Play(24.9f);
+        Assert.Equal(2, sahne.seviye);
+        Engine.Play(0.2f);
+        Assert.Equal(3, sahne.seviye);
     }
 
     [Fact]
@@ -132,7 +137,7 @@ public class GameTests
             Engine.Frame();
             hidden |= !renderer.enabled;
         }
-        Assert.True(hidden);
+        Assert.True(hidden && OyuncuKontrol.Ornek.KaybolduMu);
         Assert.Equal(2, OyuncuKontrol.Ornek.hak);
         Engine.Play(2.1f);
         Assert.True(renderer.enabled && !OyuncuKontrol.Ornek.KaybolduMu);
