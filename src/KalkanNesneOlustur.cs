@@ -50,13 +50,13 @@ public class KalkanNesneOlustur : MonoBehaviour
 			Pozisyon=new Vector3(boxCameraPos.x+Random.Range(x-x2,x),Random.Range(-y,y),Nesne.transform.position.z);
 			break;
 		case KameraKaydirma.Yonler.SolaKaydir:
-			Pozisyon=new Vector3( boxCameraPos.x+Random.Range(x-x2,x),Random.Range(-y,y),Nesne.transform.position.z);
+			Pozisyon=new Vector3( boxCameraPos.x-Random.Range(x-x2,x),Random.Range(-y,y),Nesne.transform.position.z);
 			break;
 		case KameraKaydirma.Yonler.YukariKaydir:
 			Pozisyon=new Vector3(Random.Range(-x,x),boxCameraPos.y+Random.Range(y-y2,y),Nesne.transform.position.z);
 			break;
 		case KameraKaydirma.Yonler.AsagiKaydir:
-			Pozisyon=new Vector3(Random.Range(-x,x),boxCameraPos.y+Random.Range(y-y2,y),Nesne.transform.position.z);
+			Pozisyon=new Vector3(Random.Range(-x,x),boxCameraPos.y-Random.Range(y-y2,y),Nesne.transform.position.z);
 			break;
 		}
 //Instantiate= bir objeyi ekrana olustur demek.

@@ -40,13 +40,13 @@ public class MiknatisNesneOlustur : MonoBehaviour {
                 Pozisyon = new Vector3(kamerapozisyonu.x + Random.Range(ekranyukseklik - ofsetX, ekranyukseklik), Random.Range(-KameraYuksekligi, KameraYuksekligi), Nesne.transform.position.z);
                 break;
             case KameraKaydirma.Yonler.SolaKaydir:
-                Pozisyon = new Vector3(kamerapozisyonu.x + Random.Range(ekranyukseklik - ofsetX, ekranyukseklik), Random.Range(-KameraYuksekligi, KameraYuksekligi), Nesne.transform.position.z);
+                Pozisyon = new Vector3(kamerapozisyonu.x - Random.Range(ekranyukseklik - ofsetX, ekranyukseklik), Random.Range(-KameraYuksekligi, KameraYuksekligi), Nesne.transform.position.z);
                 break;
             case KameraKaydirma.Yonler.YukariKaydir:
                 Pozisyon = new Vector3(Random.Range(-ekranyukseklik, ekranyukseklik), kamerapozisyonu.y + Random.Range(((KameraYuksekligi - ofsetY)), (KameraYuksekligi))   , Nesne.transform.position.z);
                 break;
             case KameraKaydirma.Yonler.AsagiKaydir:
-                Pozisyon = new Vector3(Random.Range(-ekranyukseklik, ekranyukseklik), kamerapozisyonu.y + Random.Range(((KameraYuksekligi - ofsetY)), (KameraYuksekligi)), Nesne.transform.position.z);
+                Pozisyon = new Vector3(Random.Range(-ekranyukseklik, ekranyukseklik), kamerapozisyonu.y - Random.Range(((KameraYuksekligi - ofsetY)), (KameraYuksekligi)), Nesne.transform.position.z);
                 break;
         }
         

@@ -6,9 +6,9 @@ public class SA_Texture : MonoBehaviour {
 	void Awake () {
 
 		// Each time you use "renderer.material", Unity duplicates the material and 
-		// sends it back to you. Here the renderer gets its own material instance
-		// once, so later accesses work on that copy.
-		GetComponent<Renderer>().material = new Material(GetComponent<Renderer>().material);
+		// sends it back to you. Here the renderer gets its own copy of the shared
+		// material once, so later accesses work on that copy.
+		GetComponent<Renderer>().material = new Material(GetComponent<Renderer>().sharedMaterial);
 		
 	}
 

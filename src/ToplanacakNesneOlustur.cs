@@ -36,13 +36,13 @@ public class ToplanacakNesneOlustur : MonoBehaviour
                 Pozisyon = new Vector3(kameraPos.x + Random.Range(width - width2, width), Random.Range(-height, height), Nesne.transform.position.z);
                 break;
             case KameraKaydirma.Yonler.SolaKaydir:
-                Pozisyon = new Vector3(kameraPos.x + Random.Range(width - width2, width), Random.Range(-height, height), Nesne.transform.position.z);
+                Pozisyon = new Vector3(kameraPos.x - Random.Range(width - width2, width), Random.Range(-height, height), Nesne.transform.position.z);
                 break;
             case KameraKaydirma.Yonler.YukariKaydir:
                 Pozisyon = new Vector3(Random.Range(-width, width), kameraPos.y + Random.Range(height - height2, height), Nesne.transform.position.z);
                 break;
             case KameraKaydirma.Yonler.AsagiKaydir:
-                Pozisyon = new Vector3(Random.Range(-width, width), kameraPos.y + Random.Range(height - height2, height), Nesne.transform.position.z);
+                Pozisyon = new Vector3(Random.Range(-width, width), kameraPos.y - Random.Range(height - height2, height), Nesne.transform.position.z);
                 break;
             default:
                 break;

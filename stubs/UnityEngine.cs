@@ -179,6 +179,7 @@ namespace UnityEngine
     public class Renderer : Behaviour
     {
         public Material material = new Material();
+        public Material sharedMaterial { get { return material; } }
         internal virtual Vector3 size { get { return Vector3.zero; } }
 
         public Bounds bounds

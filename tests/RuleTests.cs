@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -77,14 +79,27 @@ public class RuleTests
     [InlineData(KameraKaydirma.Yonler.SolaKaydir, -1, 0)]
     [InlineData(KameraKaydirma.Yonler.YukariKaydir, 0, 1)]
     [InlineData(KameraKaydirma.Yonler.AsagiKaydir, 0, -1)]
-    public void Scroll_direction_moves_the_camera_sends_enemies_against_it_and_wraps_the_background(KameraKaydirma.Yonler yon, int x, int y)
+    public void Scroll_direction_moves_the_camera_spawns_pickups_ahead_sends_enemies_against_it_and_wraps_the_background(KameraKaydirma.Yonler yon, int x, int y)
     {
-        Play.Oyun();
-        Play.Calm();
+        var sahne = Play.Oyun();
+        OyuncuKontrol.Ornek.GetComponent<Collider2D>().enabled = false;
         KameraKaydirma.Ornek.Yon = yon;
         Program.Press("SahneYonetimi", "TamamDugmesineBasildi");
+        sahne.seviye = 8;
+        var seen = new HashSet<GameObject>();
+        for (int frame = 0; frame < 300; frame++)
+        {
+            Engine.Frame();
+            foreach (var o in new[] { "Toplanacak", "Kalkan", "Miknatis", "Iksir" }.SelectMany(Play.Tagged).Where(seen.Add))
+            {
+                Vector3 ahead = o.transform.position - Play.CameraAt;
+                Assert.True(ahead.x * x + ahead.y * y > -0.1f, o.tag + " behind at " + ahead);
+            }
+        }
+        Assert.True(seen.Count > 8);
+        Play.Calm();
         var dusman = Play.Spawn("Dusman", Play.CameraAt + new Vector3(0, 4, 10));
-        Engine.Play(21);
+        Engine.Play(16);
         Assert.Equal(new Vector2(-x, -y), dusman.GetComponent<Rigidbody2D>().velocity);
         Assert.Equal(21 * x, Play.CameraAt.x, 0);
         Assert.Equal(21 * y, Play.CameraAt.y, 0);
