@@ -237,10 +237,10 @@ public class GameTests
     {
         Play.Running();
         Play.Calm();
-        foreach (var tag in new[] { "Toplanacak", "Kalkan", "Miknatis", "Iksir" })
+        foreach (var tag in Play.PickupTags)
             Play.Spawn(tag, Play.CameraAt + new Vector3(-8, -4, 10));
         Engine.Play(1.5f);
-        Assert.Empty(Play.Tagged("Toplanacak").Concat(Play.Tagged("Kalkan")).Concat(Play.Tagged("Miknatis")).Concat(Play.Tagged("Iksir")));
+        Assert.Empty(Play.PickupTags.SelectMany(Play.Tagged));
     }
 
     [Fact]

@@ -13,6 +13,7 @@ static class Play
 {
     static StringWriter output;
     static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
+    public static readonly string[] PickupTags = { "Toplanacak", "Kalkan", "Miknatis", "Iksir" };
 
     public static string Output { get { return output.ToString(); } }
     public static int Count(string text) { return Output.Split('\n').Count(l => l.Contains(text)); }

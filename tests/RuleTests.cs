@@ -90,7 +90,7 @@ public class RuleTests
         for (int frame = 0; frame < 300; frame++)
         {
             Engine.Frame();
-            foreach (var o in new[] { "Toplanacak", "Kalkan", "Miknatis", "Iksir" }.SelectMany(Play.Tagged).Where(seen.Add))
+            foreach (var o in Play.PickupTags.SelectMany(Play.Tagged).Where(seen.Add))
             {
                 Vector3 ahead = o.transform.position - Play.CameraAt;
                 Assert.True(ahead.x * x + ahead.y * y > -0.1f, o.tag + " behind at " + ahead);
