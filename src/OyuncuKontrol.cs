@@ -89,7 +89,7 @@ public class OyuncuKontrol : MonoBehaviour {
         donme_hizi = KameraKaydirma.Ornek.Hiz * 2;
         karakterpozisyonu = transform.position;
 
-        KameraSinirlariniKontroEt();
+        KameraSinirlariniKontrolEt();
 
 
 
@@ -187,18 +187,18 @@ public class OyuncuKontrol : MonoBehaviour {
         }
     }
 
-    private void KameraSinirlariniKontroEt()
+    private void KameraSinirlariniKontrolEt()
     {
         Camera cam = Camera.main;
         Vector3 camPos = cam.transform.position;
-        float yukseklik = cam.aspect * cam.orthographicSize;
-        float sag = camPos.x + yukseklik;
-        float sol = camPos.x - yukseklik;
+        float genislik = cam.aspect * cam.orthographicSize;
+        float sag = camPos.x + genislik;
+        float sol = camPos.x - genislik;
 
 
-        float genislik = cam.orthographicSize;
-        float ust = camPos.y + genislik - 2;
-        float alt = camPos.y - genislik + 2;
+        float yukseklik = cam.orthographicSize;
+        float ust = camPos.y + yukseklik - 2;
+        float alt = camPos.y - yukseklik + 2;
 
 
 
