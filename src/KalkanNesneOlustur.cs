@@ -39,24 +39,22 @@ public class KalkanNesneOlustur : MonoBehaviour
 	{
 		Vector3 boxCameraPos=Kamera.transform.position;
 		float x=Kamera.aspect*Kamera.orthographicSize;
-		// This equals x, so Random.Range(x - x2, x) runs from the camera centre to the view edge.
-		// y2 works the same way vertically.
-		float x2=Kamera.aspect*Kamera.orthographicSize;
+		// Random.Range(0, x) runs from the camera centre to the view edge, and Random.Range(0, y)
+		// the same way vertically.
 		float y=Kamera.orthographicSize;
-		float y2=Kamera.orthographicSize;
 		switch(Kamera.GetComponent<KameraKaydirma>().Yon)
 		{
 		case KameraKaydirma.Yonler.SagaKaydir:
-			Pozisyon=new Vector3(boxCameraPos.x+Random.Range(x-x2,x),Random.Range(-y,y),Nesne.transform.position.z);
+			Pozisyon=new Vector3(boxCameraPos.x+Random.Range(0,x),Random.Range(-y,y),Nesne.transform.position.z);
 			break;
 		case KameraKaydirma.Yonler.SolaKaydir:
-			Pozisyon=new Vector3( boxCameraPos.x-Random.Range(x-x2,x),Random.Range(-y,y),Nesne.transform.position.z);
+			Pozisyon=new Vector3( boxCameraPos.x-Random.Range(0,x),Random.Range(-y,y),Nesne.transform.position.z);
 			break;
 		case KameraKaydirma.Yonler.YukariKaydir:
-			Pozisyon=new Vector3(Random.Range(-x,x),boxCameraPos.y+Random.Range(y-y2,y),Nesne.transform.position.z);
+			Pozisyon=new Vector3(Random.Range(-x,x),boxCameraPos.y+Random.Range(0,y),Nesne.transform.position.z);
 			break;
 		case KameraKaydirma.Yonler.AsagiKaydir:
-			Pozisyon=new Vector3(Random.Range(-x,x),boxCameraPos.y-Random.Range(y-y2,y),Nesne.transform.position.z);
+			Pozisyon=new Vector3(Random.Range(-x,x),boxCameraPos.y-Random.Range(0,y),Nesne.transform.position.z);
 			break;
 		}
 //Instantiate= bir objeyi ekrana olustur demek.

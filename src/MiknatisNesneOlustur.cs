@@ -31,22 +31,20 @@ public class MiknatisNesneOlustur : MonoBehaviour {
         Vector3 kamerapozisyonu = Kamera.transform.position;
         float KameraYuksekligi = Kamera.orthographicSize; // Kamera.orthographicSize degeri gerçek yüksekligin yalnizca yarisidir. Ekranin tamamini almazsak rastgele sayi üretiminde tüm ekrani kapsayacak bir sayi elde edemeyiz.
         float ekrangenislik = Kamera.aspect * Kamera.orthographicSize; // Kameranin gösterdigi gerçek boyut yukseklikte alinirken; genislikte Kamera.aspect * Kamera.orthographicSize kadar fazlasi kullaniliyor. Yoksa ekranin üst köselerinde nesne olusacak kadar sinirlari asabiliyoruz.
-        float ofsetY = Kamera.orthographicSize;
-        float ofsetX = Kamera.aspect * Kamera.orthographicSize;
 
         switch (Kamera.GetComponent<KameraKaydirma>().Yon)
         {
             case KameraKaydirma.Yonler.SagaKaydir:
-                Pozisyon = new Vector3(kamerapozisyonu.x + Random.Range(ekrangenislik - ofsetX, ekrangenislik), Random.Range(-KameraYuksekligi, KameraYuksekligi), Nesne.transform.position.z);
+                Pozisyon = new Vector3(kamerapozisyonu.x + Random.Range(0, ekrangenislik), Random.Range(-KameraYuksekligi, KameraYuksekligi), Nesne.transform.position.z);
                 break;
             case KameraKaydirma.Yonler.SolaKaydir:
-                Pozisyon = new Vector3(kamerapozisyonu.x - Random.Range(ekrangenislik - ofsetX, ekrangenislik), Random.Range(-KameraYuksekligi, KameraYuksekligi), Nesne.transform.position.z);
+                Pozisyon = new Vector3(kamerapozisyonu.x - Random.Range(0, ekrangenislik), Random.Range(-KameraYuksekligi, KameraYuksekligi), Nesne.transform.position.z);
                 break;
             case KameraKaydirma.Yonler.YukariKaydir:
-                Pozisyon = new Vector3(Random.Range(-ekrangenislik, ekrangenislik), kamerapozisyonu.y + Random.Range(((KameraYuksekligi - ofsetY)), (KameraYuksekligi))   , Nesne.transform.position.z);
+                Pozisyon = new Vector3(Random.Range(-ekrangenislik, ekrangenislik), kamerapozisyonu.y + Random.Range(0, KameraYuksekligi), Nesne.transform.position.z);
                 break;
             case KameraKaydirma.Yonler.AsagiKaydir:
-                Pozisyon = new Vector3(Random.Range(-ekrangenislik, ekrangenislik), kamerapozisyonu.y - Random.Range(((KameraYuksekligi - ofsetY)), (KameraYuksekligi)), Nesne.transform.position.z);
+                Pozisyon = new Vector3(Random.Range(-ekrangenislik, ekrangenislik), kamerapozisyonu.y - Random.Range(0, KameraYuksekligi), Nesne.transform.position.z);
                 break;
         }
         

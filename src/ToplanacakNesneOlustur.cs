@@ -25,24 +25,22 @@ public class ToplanacakNesneOlustur : MonoBehaviour
     {
         Vector3 kameraPos = Kamera.transform.position;
         float width = Kamera.aspect * Kamera.orthographicSize;
-        float width2 = Kamera.aspect * Kamera.orthographicSize;
         float height = Kamera.orthographicSize;
-        float height2 = Kamera.orthographicSize;
         switch (Kamera.GetComponent<KameraKaydirma>().Yon)
         {
             // orthographicSize is half the view height. With size 5 and aspect 1.6, x lands 0 to 8
             // ahead of the camera and y lands in -5..5 around world zero.
             case KameraKaydirma.Yonler.SagaKaydir:
-                Pozisyon = new Vector3(kameraPos.x + Random.Range(width - width2, width), Random.Range(-height, height), Nesne.transform.position.z);
+                Pozisyon = new Vector3(kameraPos.x + Random.Range(0, width), Random.Range(-height, height), Nesne.transform.position.z);
                 break;
             case KameraKaydirma.Yonler.SolaKaydir:
-                Pozisyon = new Vector3(kameraPos.x - Random.Range(width - width2, width), Random.Range(-height, height), Nesne.transform.position.z);
+                Pozisyon = new Vector3(kameraPos.x - Random.Range(0, width), Random.Range(-height, height), Nesne.transform.position.z);
                 break;
             case KameraKaydirma.Yonler.YukariKaydir:
-                Pozisyon = new Vector3(Random.Range(-width, width), kameraPos.y + Random.Range(height - height2, height), Nesne.transform.position.z);
+                Pozisyon = new Vector3(Random.Range(-width, width), kameraPos.y + Random.Range(0, height), Nesne.transform.position.z);
                 break;
             case KameraKaydirma.Yonler.AsagiKaydir:
-                Pozisyon = new Vector3(Random.Range(-width, width), kameraPos.y - Random.Range(height - height2, height), Nesne.transform.position.z);
+                Pozisyon = new Vector3(Random.Range(-width, width), kameraPos.y - Random.Range(0, height), Nesne.transform.position.z);
                 break;
             default:
                 break;
