@@ -37,7 +37,7 @@ public class IksirNesneOlustur : MonoBehaviour
 	//Invoke fonksiyonu istedigimiz kadar zaman arada ekleyerek istedigimiz fonksiyonu cagırır
 	void Uret()
 	{
-		Vector3 boxCameraPos=Kamera.transform.position;
+		Vector3 kameraPos=Kamera.transform.position;
 		float x=Kamera.aspect*Kamera.orthographicSize;
 		// The offset runs from the camera centre to the edge ahead; aspect 1.6 with size 5 gives
 		// 0 to 8. The other axis is measured from world zero, and z comes from the prefab.
@@ -47,16 +47,16 @@ public class IksirNesneOlustur : MonoBehaviour
 		case KameraKaydirma.Yonler.SagaKaydir:
 			//Camera.main Oyun sahnesindeki kameranin koordinatlarını verir
 			//random y degerini kameranin yuksekliginin yarisinin negatifinden pozitifine kadar bir aralikta alir
-			Pozisyon=new Vector3(boxCameraPos.x+Random.Range(0,x),Random.Range(-y,y),Nesne.transform.position.z);
+			Pozisyon=new Vector3(kameraPos.x+Random.Range(0,x),Random.Range(-y,y),Nesne.transform.position.z);
 			break;
 		case KameraKaydirma.Yonler.SolaKaydir:
-			Pozisyon=new Vector3( boxCameraPos.x-Random.Range(0,x),Random.Range(-y,y),Nesne.transform.position.z);
+			Pozisyon=new Vector3( kameraPos.x-Random.Range(0,x),Random.Range(-y,y),Nesne.transform.position.z);
 			break;
 		case KameraKaydirma.Yonler.YukariKaydir:
-			Pozisyon=new Vector3(Random.Range(-x,x),boxCameraPos.y+Random.Range(0,y),Nesne.transform.position.z);
+			Pozisyon=new Vector3(Random.Range(-x,x),kameraPos.y+Random.Range(0,y),Nesne.transform.position.z);
 			break;
 		case KameraKaydirma.Yonler.AsagiKaydir:
-			Pozisyon=new Vector3(Random.Range(-x,x),boxCameraPos.y-Random.Range(0,y),Nesne.transform.position.z);
+			Pozisyon=new Vector3(Random.Range(-x,x),kameraPos.y-Random.Range(0,y),Nesne.transform.position.z);
 			break;
 		}
 		//Instantiate= bir objeyi ekrana olustur demek.

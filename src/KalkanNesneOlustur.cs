@@ -37,7 +37,7 @@ public class KalkanNesneOlustur : MonoBehaviour
 	}
 	void Uret()
 	{
-		Vector3 boxCameraPos=Kamera.transform.position;
+		Vector3 kameraPos=Kamera.transform.position;
 		float x=Kamera.aspect*Kamera.orthographicSize;
 		// Random.Range(0, x) runs from the camera centre to the view edge, and Random.Range(0, y)
 		// the same way vertically.
@@ -45,16 +45,16 @@ public class KalkanNesneOlustur : MonoBehaviour
 		switch(Kamera.GetComponent<KameraKaydirma>().Yon)
 		{
 		case KameraKaydirma.Yonler.SagaKaydir:
-			Pozisyon=new Vector3(boxCameraPos.x+Random.Range(0,x),Random.Range(-y,y),Nesne.transform.position.z);
+			Pozisyon=new Vector3(kameraPos.x+Random.Range(0,x),Random.Range(-y,y),Nesne.transform.position.z);
 			break;
 		case KameraKaydirma.Yonler.SolaKaydir:
-			Pozisyon=new Vector3( boxCameraPos.x-Random.Range(0,x),Random.Range(-y,y),Nesne.transform.position.z);
+			Pozisyon=new Vector3( kameraPos.x-Random.Range(0,x),Random.Range(-y,y),Nesne.transform.position.z);
 			break;
 		case KameraKaydirma.Yonler.YukariKaydir:
-			Pozisyon=new Vector3(Random.Range(-x,x),boxCameraPos.y+Random.Range(0,y),Nesne.transform.position.z);
+			Pozisyon=new Vector3(Random.Range(-x,x),kameraPos.y+Random.Range(0,y),Nesne.transform.position.z);
 			break;
 		case KameraKaydirma.Yonler.AsagiKaydir:
-			Pozisyon=new Vector3(Random.Range(-x,x),boxCameraPos.y-Random.Range(0,y),Nesne.transform.position.z);
+			Pozisyon=new Vector3(Random.Range(-x,x),kameraPos.y-Random.Range(0,y),Nesne.transform.position.z);
 			break;
 		}
 //Instantiate= bir objeyi ekrana olustur demek.
