@@ -59,7 +59,7 @@ public class DusmanOlustur : MonoBehaviour
 			Pozisyon=new Vector3(DogmaNoktasi.transform.position.x+0.5f,Random.Range(-y,y),zpoz);
 			break;
 		case KameraKaydirma.Yonler.YukariKaydir:
-			x=Kamera.aspect*Kamera.orthographicSize-0.5f;;
+			x=Kamera.aspect*Kamera.orthographicSize-0.5f;
 			Pozisyon=new Vector3(Random.Range(-x,x),DogmaNoktasi.transform.position.y+0.5f,zpoz);
 			break;
 		case KameraKaydirma.Yonler.AsagiKaydir:

@@ -275,11 +275,11 @@ public class SahneYonetimi : MonoBehaviour
     /// WaitForSeconds runs on scaled time, so a message stays up while paused. Messages sent while
     /// one is showing are dropped.
     /// </summary>
-    public IEnumerator MesajGoster(string meseaj)
+    public IEnumerator MesajGoster(string mesaj)
     {
         if (mesajGosterge.text == string.Empty)
         {
-            mesajGosterge.text = meseaj;
+            mesajGosterge.text = mesaj;
             yield return new WaitForSeconds(2);
             mesajGosterge.text = string.Empty;
         }
