@@ -19,12 +19,11 @@ public class ArkaplanTekrarlama : MonoBehaviour {
 		//Sahnede sadece bir adet kamera olmasi sarti ile
 		//Camera.main diyerek sahnedeki kameraları arayip, main olanı alir
 		Kamera=Camera.main;
-		// The object needs a SpriteRenderer. The as-cast gives null for any other renderer, and
-		// reading its sprite then throws.
 		kamera_transform = Kamera.transform;
 		//Arkaplan nesnesinin sprite renderer componentinden yukseklik ve genislik bilgisi cekiliyor
-		//Renderer, SpriteRenderer tipine donusturuluyor
-		SpriteRenderer sprite_renderer=this.GetComponent<Renderer>() as SpriteRenderer;
+		// The object needs a SpriteRenderer. Without one this gives null, and reading its sprite
+		// then throws.
+		SpriteRenderer sprite_renderer=this.GetComponent<SpriteRenderer>();
 		//arkaplan_genislik degiskenine spriteimizin eninin degerini atıyoruz
 		arkaplan_genislik = sprite_renderer.sprite.bounds.size.x;
 		//arkaplan_yukseklik degiskenine spriteimizin yuksekliginin degerini atıyoruz
